@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Logs every frame while the pointer is over this object's collider.
+/// </summary>
+public class mouseOver : MonoBehaviour {
+
+	void OnMouseOver()
+	{
+		Debug.Log("aaya re");
+	}
+}
