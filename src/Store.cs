@@ -60,6 +60,15 @@ public class Store : MonoBehaviour {
 		onTimeclick = false;
 		GoogleIAB.queryInventory(allSkus);
 	}
+
+	void OnDisable () {
+		// Removes the handlers added in Start, as GSConfig does, so a store left behind by a scene
+		// change is not called for later purchases.
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+	}
 	
 	// Update is called once per frame
 	void Update () {
@@ -166,7 +175,7 @@ public class Store : MonoBehaviour {
 
 	void checkLocks()
 	{
-		if(PlayerPrefs.GetString(gameConfigs.NoAdsDone) == "true")
+		if(PlayerPrefs.GetString(GameEnums.NoAdsDone) == "true")
 		{
 			noads.gameObject.SetActive(false);
 		}
@@ -257,7 +266,7 @@ public class Store : MonoBehaviour {
 		{
 			if(p.productId=="com.cyrivo.streetracer3d.noads")
 			{
-				PlayerPrefs.SetString(gameConfigs.NoAdsDone,"true");
+				PlayerPrefs.SetString(GameEnums.NoAdsDone,"true");
 			}
 			if(p.productId=="com.cyrivo.streetracer3d.boosterpack")
 			{
