@@ -385,9 +385,10 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>Only the alpha is read.</summary>
 	public struct Color
 	{
-		public float r, g, b, a;
+		public float a;
 	}
 
 	public struct Rect
