@@ -73,8 +73,11 @@ public static class Program
 			GUIText text = o.GetComponent<GUIText>();
 			if (text != null) seen += text.enabled ? " text \"" + text.text + "\"" : " text hidden";
 			GUITexture texture = o.GetComponent<GUITexture>();
-			Rect r = texture == null ? default(Rect) : texture.GetScreenRect();
-			if (texture != null) seen += texture.enabled ? string.Format(" texture at {0},{1} {2}x{3}", r.x, r.y, r.width, r.height) : " texture hidden";
+			if (texture != null)
+			{
+				Rect r = texture.GetScreenRect();
+				seen += texture.enabled ? string.Format(" texture at {0},{1} {2}x{3}", r.x, r.y, r.width, r.height) : " texture hidden";
+			}
 			AudioSource audio = o.GetComponent<AudioSource>();
 			if (audio != null) seen += string.Format(" volume {0:0.00}", audio.volume);
 			ParticleSystem fire = o.GetComponent<ParticleSystem>();
