@@ -48,12 +48,9 @@ public class _hudUI : MonoBehaviour
 		PlayerChecked = false;
 		KeepInMiddle = false;
 		// Expects Race_Manager on the same GameObject; Update reads RacerList from it.
-		_RaceManager = transform.GetComponent (typeof(Race_Manager)) as Race_Manager;
-		_instance = transform.GetComponent("RaceUIMobileSample")  as RaceUIMobileSample;
+		_RaceManager = transform.GetComponent<Race_Manager> ();
+		_instance = transform.GetComponent<RaceUIMobileSample> ();
 		RacerList = _RaceManager.RegisteredRacers;
-
-		int w = Screen.width / 800;
-		int h = Screen.height / 600;
 
 		// Font size scales with screen width, e.g. 900 px wide gives 20.
 		speeddisplay.fontSize = Screen.width/45;
@@ -87,11 +84,11 @@ public class _hudUI : MonoBehaviour
 		if(Globalvar.hideHud == false)
 		{
 			GUI.skin.box.fontSize = Screen.width/40;
-			lapdisplay.text = ("LAP  " + _RaceManager.RaceActiveLap + " / " + _RaceManager.RaceLaps).ToString();
+			lapdisplay.text = "LAP  " + _RaceManager.RaceActiveLap + " / " + _RaceManager.RaceLaps;
 			// Speed comes from the RaceUIMobileSample instance, rounded to a whole number.
-			speeddisplay.text = ("SPEED  " + string.Format("{0:0}", _instance.PlayerSpeed)).ToString();
+			speeddisplay.text = "SPEED  " + string.Format("{0:0}", _instance.PlayerSpeed);
 			if (PlayerDetails != null) {
-				possdisplay.text = ("POS  " + PlayerDetails.RacerStanding + " / " + RacerList.Count).ToString();
+				possdisplay.text = "POS  " + PlayerDetails.RacerStanding + " / " + RacerList.Count;
 			}
 		}
 	}

@@ -217,16 +217,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent (Type type)
-		{
-			return gameObject.components.FirstOrDefault(type.IsInstanceOfType);
-		}
-
-		public Component GetComponent (string type)
-		{
-			return gameObject.components.FirstOrDefault(c => c.GetType().Name == type);
-		}
-
 		public T GetComponentInChildren<T> () where T : Component
 		{
 			return gameObject.GetComponentsInChildren<T>().FirstOrDefault();
