@@ -17,8 +17,8 @@ public class AiControll : MonoBehaviour {
 
 		aicar = new List<GameObject>();
 
-		GameObject gfg = GameObject.FindGameObjectWithTag("AI");
-		aicar.Add(gfg);
-		Debug.Log("aiasdj:" + gfg.gameObject.name);
+		GameObject firstAi = GameObject.FindGameObjectWithTag("AI");
+		aicar.Add(firstAi);
+		Debug.Log("aiasdj:" + firstAi.name);
 	}
 }

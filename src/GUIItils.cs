@@ -38,9 +38,9 @@ public class GUIItils : MonoBehaviour {
 		float minscreen = 480;
 		
 		GUITexture gtex;
-		gtex = GameObject.Find(buttonName).gameObject.guiTexture;
-		float buttonwidth = gtex.gameObject.guiTexture.pixelInset.width;
-		float buttonheight = gtex.gameObject.guiTexture.pixelInset.height;
+		gtex = GameObject.Find(buttonName).guiTexture;
+		float buttonwidth = gtex.pixelInset.width;
+		float buttonheight = gtex.pixelInset.height;
 		xfun(buttonwidth, buttonheight);
 		xdashfun(buttonwidth, pageres, minscreen);
 		ydashfun(minscreen, xdashval);
