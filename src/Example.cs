@@ -9,18 +9,18 @@ public class Example : MonoBehaviour {
 		// Assigned before the search so other scripts can reach this instance from the first
 		// frame.
 		mee=this;
-		FindClosestEnemy();
+		FindClosestRespawn();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if(Input.GetKeyDown(KeyCode.F)){
-			gameObject.transform.position = FindClosestEnemy().transform.position;
+			gameObject.transform.position = FindClosestRespawn().transform.position;
 		}
 	}
 	
 	
-	GameObject FindClosestEnemy() {
+	GameObject FindClosestRespawn() {
 		GameObject[] gos = GameObject.FindGameObjectsWithTag ("Respawn");
 		float distance = Mathf.Infinity;
 		Vector3 position = transform.position;
@@ -43,7 +43,7 @@ public class Example : MonoBehaviour {
 
 	public void PlayerPosition()
 	{
-		gameObject.transform.position = FindClosestEnemy().transform.position;
-		gameObject.transform.rotation = FindClosestEnemy().transform.rotation;
+		gameObject.transform.position = FindClosestRespawn().transform.position;
+		gameObject.transform.rotation = FindClosestRespawn().transform.rotation;
 	}
 }

@@ -76,12 +76,12 @@ public class Store : MonoBehaviour {
 		{
 			if(!WebViewTest.ismoreGamesShowing)
 			{
-				MovementControl(Input.mousePosition);
+				Mouseclicked(Input.mousePosition);
 			}
 		}
 	}
 
-	void MovementControl(Vector2 position)
+	void Mouseclicked(Vector2 position)
 	{
 		if(noads.GetScreenRect().Contains(position) && !onTimeclick && InbuyScreen)
 		{
