@@ -83,7 +83,6 @@ public class cameraTwin : MonoBehaviour {
 		FadeMax = FadeTime;
 		index=0;
 		speed=5;
-		locked.enabled=false;
 	}
 	
 		
